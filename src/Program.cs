@@ -15,6 +15,7 @@ namespace Mirovia
 		[STAThread]
 		static int Main(string[] args)
 		{
+			Program.args = args;
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
 			Application.Run(new MainForm());
