@@ -379,7 +379,7 @@ namespace Mirovia
 			}
 			catch
 			{
-				return;
+				name = null;
 			}
 			SerialDescr sd = null;
 			foreach (SerialDescr sd2 in cboPort.Items)
@@ -722,7 +722,7 @@ namespace Mirovia
 					frm = new frmUpdate("http://firmware.example/manager_data/" + fi.name, false);
 				if (frm.ShowDialog() != DialogResult.OK)
 					return;
-				filename = fi.info.SuggestFileName() + ".aaf";
+				filename = Path.Combine(Application.StartupPath, fi.info.SuggestFileName() + ".aaf");
 				try
 				{
 					fs = new FileStream(filename, FileMode.Create, FileAccess.Write);
