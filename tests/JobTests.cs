@@ -110,11 +110,9 @@ namespace Mirovia.Tests
 		[Fact]
 		public void Job4_ConnectScreenNeedsFirmwareAndPicksTheUsbPort()
 		{
+			// first start: no port remembered yet
+			Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\miroVia", false);
 			MainForm f = Ui.Start();
-			Ui.Call(f, "GoConnect");
-			Assert.Equal(Text(TextID.NOFILES), C(f, "lblConnectProblem").Text);
-			Assert.False(C(f, "btnConnect").Enabled);
-
 			using (Stub.Device(Device))
 			{
 				Ui.Files(f).Add(new MainForm.TFileInfo(Ui.Info(Device), true, "x.aaf", false));
@@ -123,6 +121,11 @@ namespace Mirovia.Tests
 			Assert.Equal("ttyUSB0", Ui.Get<ComboBox>(f, "cboPort").SelectedItem.ToString());
 			Assert.Equal("", C(f, "lblConnectProblem").Text);
 			Assert.True(C(f, "btnConnect").Enabled);
+
+			f = Ui.Start();
+			Ui.Call(f, "GoConnect");
+			Assert.Equal(Text(TextID.NOFILES), C(f, "lblConnectProblem").Text);
+			Assert.False(C(f, "btnConnect").Enabled);
 		}
 
 		[Fact]
@@ -260,7 +263,7 @@ namespace Mirovia.Tests
 			string path = Ui.Temp(Device);
 			MainForm.TFileInfo other = new MainForm.TFileInfo(Ui.Info(Newer), true, path, false);
 			MainForm f = Ui.Start();
-			Func<string, MainForm.TFileInfo, object> run = (file, fi) =>
+			Func<string, MainForm.TFileInfo, string> run = (file, fi) =>
 			{
 				using (FileStream fs = new FileStream(file, FileMode.Open))
 					return Ui.Call(f, "Program", fs, fi, Port).ToString();
