@@ -46,6 +46,12 @@ namespace Mirovia.Tests
 			return Call(f, handler, null, EventArgs.Empty);
 		}
 
+		//a firmware entry in the main window's list, as ScanFiles or ScanWebStd adds it
+		public static void AddFile(MainForm f, byte[] aaf, bool local, string name)
+		{
+			Files(f).Add(new MainForm.TFileInfo(Info(aaf), local, name, false));
+		}
+
 		public static T Get<T>(object o, string name)
 		{
 			return (T)o.GetType().GetField(name, Any).GetValue(o);

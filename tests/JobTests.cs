@@ -29,7 +29,7 @@ namespace Mirovia.Tests
 		{
 			MainForm f = Ui.Start();
 			foreach (byte[] b in local)
-				Ui.Files(f).Add(new MainForm.TFileInfo(Ui.Info(b), true, Ui.Temp(b), false));
+				Ui.AddFile(f, b, true, Ui.Temp(b));
 			Ui.Call(f, "GoConnect");
 			Ui.Click(f, "BtnConnectClick");
 			return f;
@@ -115,7 +115,7 @@ namespace Mirovia.Tests
 			MainForm f = Ui.Start();
 			using (Stub.Device(Device))
 			{
-				Ui.Files(f).Add(new MainForm.TFileInfo(Ui.Info(Device), true, "x.aaf", false));
+				Ui.AddFile(f, Device, true, "x.aaf");
 				Ui.Call(f, "GoConnect");
 			}
 			Assert.Equal("ttyUSB0", Ui.Get<ComboBox>(f, "cboPort").SelectedItem.ToString());
@@ -146,7 +146,7 @@ namespace Mirovia.Tests
 		public void Job5_DetectionErrorsAndStop()
 		{
 			MainForm f = Ui.Start();
-			Ui.Files(f).Add(new MainForm.TFileInfo(Ui.Info(Device), true, "x.aaf", false));
+			Ui.AddFile(f, Device, true, "x.aaf");
 			using (Stub.Mute())
 			{
 				Ui.Call(f, "GoConnect");
@@ -177,11 +177,11 @@ namespace Mirovia.Tests
 			byte[] oldLocal = Ui.Aaf(1, 1, 0, 2023, 1, 1);
 			byte[] newest = Ui.Aaf(1, 1, 3, 2025, 4, 6);
 			byte[] otherVariant = Ui.Aaf(1, 2, 0, 2026, 1, 1, wariant: 1);
-			Ui.Files(f).Add(new MainForm.TFileInfo(Ui.Info(oldLocal), true, "a", false));
-			Ui.Files(f).Add(new MainForm.TFileInfo(Ui.Info(newest), false, "b", false));
-			Ui.Files(f).Add(new MainForm.TFileInfo(Ui.Info(otherVariant), true, "c", false));
-			Ui.Files(f).Add(new MainForm.TFileInfo(Ui.Info(Ui.Aaf(4, 3, 0, 2026, 1, 1)), true, "d", false));
-			Ui.Files(f).Add(new MainForm.TFileInfo(Ui.Info(newest), true, "e", false));
+			Ui.AddFile(f, oldLocal, true, "a");
+			Ui.AddFile(f, newest, false, "b");
+			Ui.AddFile(f, otherVariant, true, "c");
+			Ui.AddFile(f, Ui.Aaf(4, 3, 0, 2026, 1, 1), true, "d");
+			Ui.AddFile(f, newest, true, "e");
 			Ui.Set(f, "PlikDevice", Ui.Info(Device));
 			Ui.Set(f, "eeprom", (byte)0x12);
 			Ui.Call(f, "GoDetect");
