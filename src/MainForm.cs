@@ -739,7 +739,15 @@ namespace Mirovia
 						firmwareFiles.RemoveAt(i);
 				ScanFiles();
 			}
-			fs = new FileStream(filename, FileMode.Open, FileAccess.Read);
+			try
+			{
+				fs = new FileStream(filename, FileMode.Open, FileAccess.Read);
+			}
+			catch
+			{
+				ShowProgrammingResult(ProgrammingError.FileLoad);
+				return;
+			}
 			tlpDetect.Enabled = false;
 			ProgrammingError err = Program(fs, fi, ((SerialDescr)cboPort.SelectedItem).getName());
 			tlpDetect.Enabled = true;
@@ -1005,9 +1013,19 @@ namespace Mirovia
 			string port = ((SerialDescr)cboPort.SelectedItem).getName();
 			if (Mirovia.Program.args.Length > 1)
 				port = Mirovia.Program.args[1];
-			FileStream fs = new FileStream(name, FileMode.Open, FileAccess.Read);
-			GetPI(fs, out PlikDevice);
-			GoDetect();
+			FileStream fs;
+			try
+			{
+				fs = new FileStream(name, FileMode.Open, FileAccess.Read);
+			}
+			catch
+			{
+				ShowProgrammingResult(ProgrammingError.FileLoad);
+				Application.Exit();
+				return;
+			}
+			if (GetPI(fs, out PlikDevice) == PIError.None)
+				GoDetect();
 			tlpDetect.Enabled = false;
 			ProgrammingError err = Program(fs, null, port);
 			fs.Close();

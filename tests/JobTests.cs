@@ -280,6 +280,13 @@ namespace Mirovia.Tests
 			}
 			using (Stub.Mute())
 				Assert.Equal("NotFound", run(path, null));
+
+			// a listed file that is gone by the time Program is pressed
+			Ui.Set(f, "PlikDevice", Ui.Info(Device));
+			Ui.AddFile(f, Device, true, path);
+			Ui.Call(f, "GoDetect");
+			File.Delete(path);
+			Assert.Equal(new[] { Text(TextID.E_LOAD) }, Ui.Answering(() => Ui.Click(f, "BtnDetProgramClick")));
 		}
 
 		[Fact]
@@ -362,6 +369,14 @@ namespace Mirovia.Tests
 				Assert.True(p.WaitForExit(60000));
 				Assert.Equal(0, p.ExitCode);
 				Assert.Equal(Stub.Session("0=0x00", Newer, 4), d.Line("session:"));
+			}
+
+			// a file that is missing or not a firmware: its message and a failure, no crash
+			foreach (string file in new[] { Path.Combine(Path.GetTempPath(), "missing.aaf"), Ui.Temp(new byte[100]) })
+			{
+				MainForm f = Ui.Start(file, Port);
+				Assert.Equal(new[] { Text(TextID.E_LOAD) }, Ui.Answering(() => Ui.Click(f, "Timer1Tick")));
+				Assert.False((bool)typeof(MainForm).Assembly.GetType("Mirovia.Program").GetField("success").GetValue(null));
 			}
 		}
 	}
