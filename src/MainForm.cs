@@ -692,7 +692,8 @@ namespace Mirovia
 		//Support double clicking
 		private void LstSoftDoubleClick(object sender, EventArgs e)
 		{
-			BtnDetProgramClick(sender, e);
+			if (btnDetProgram.Enabled)
+				BtnDetProgramClick(sender, e);
 		}
 
 		//Overwrite device firmware with selected software

@@ -340,6 +340,15 @@ namespace Mirovia.Tests
 				Assert.Equal(new[] { Text(TextID.FirmwareUpgraded) }, Ui.Answering(() => Ui.Click(f, "BtnDetProgramClick")));
 				Assert.Equal("session: eeprom 0=0x02; blocks taken 0, refused 0; md5 d41d8cd98f00b204e9800998ecf8427e", d.Line("session:"));
 			}
+
+			// a device never programmed offers nothing, and a double-click on its empty list writes nothing
+			using (Stub d = Stub.Device())
+			{
+				MainForm f = Detected(Device);
+				d.Line("session:");
+				Assert.False(C(f, "btnDetProgram").Enabled);
+				Assert.Empty(Ui.Answering(() => Ui.Click(f, "LstSoftDoubleClick")));
+			}
 		}
 
 		[Fact]
