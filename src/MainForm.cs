@@ -161,6 +161,7 @@ namespace Mirovia
 		private void SetupGraphics()
 		{
 			if (ClientSize.Width <= 0 || ClientSize.Height <= 0) return;
+			if (graBrush1 != null) graBrush1.Dispose();
 			graBrush1 = new LinearGradientBrush(new Point(0, 0), new Point(0, ClientSize.Height), Color.FromArgb(255, 208, 208, 208), Color.FromArgb(255, 128, 128, 128));
 		}
 
@@ -231,7 +232,15 @@ namespace Mirovia
 			names = Directory.GetFiles(Application.StartupPath, "*.aaf", SearchOption.TopDirectoryOnly);
 			foreach (string name in names)
 			{
-				fs = new FileStream(name, FileMode.Open, FileAccess.Read);
+				try
+				{
+					fs = new FileStream(name, FileMode.Open, FileAccess.Read);
+				}
+				catch
+				{
+					file_open_error = true;
+					continue;
+				}
 				switch (GetPI(fs, out pi))
 				{
 					case PIError.None:
@@ -372,10 +381,9 @@ namespace Mirovia
 			try
 			{
 				k = Registry.CurrentUser;
-				k = k.OpenSubKey("SOFTWARE", false);
-				k = k.OpenSubKey("miroVia", false);
-				k = k.OpenSubKey("Flash", false);
+				k = k.OpenSubKey("SOFTWARE\\miroVia\\Flash", false);
 				name = (string)k.GetValue("Port");
+				k.Close();
 			}
 			catch
 			{
@@ -406,10 +414,9 @@ namespace Mirovia
 			try
 			{
 				k = Registry.CurrentUser;
-				k = k.CreateSubKey("SOFTWARE");
-				k = k.CreateSubKey("miroVia");
-				k = k.CreateSubKey("Flash");
+				k = k.CreateSubKey("SOFTWARE\\miroVia\\Flash");
 				k.SetValue("Port", ((SerialDescr)cboPort.SelectedItem).getName());
+				k.Close();
 			}
 			catch
 			{
