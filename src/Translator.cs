@@ -148,9 +148,9 @@ namespace Mirovia
 			}
 			// Recurses through all child controls so that controls nested inside panels or group
 			// boxes are also reached; names not listed are left unchanged.
-			foreach (Control crtl in ctrl.Controls)
+			foreach (Control child in ctrl.Controls)
 			{
-				TranslateCtrlMain(crtl);
+				TranslateCtrlMain(child);
 			}
 		}
 		
@@ -174,9 +174,9 @@ namespace Mirovia
 					ctrl.Text = lang_id == 1 ? "Trwa łączenie z serwerem aktualizacji..." : "Connecting to miroVia server...";
 					break;
 			}
-			foreach (Control crtl in ctrl.Controls)
+			foreach (Control child in ctrl.Controls)
 			{
-				TranslateCtrlUpd(crtl);
+				TranslateCtrlUpd(child);
 			}
 		}
 		
@@ -195,9 +195,9 @@ namespace Mirovia
 					ctrl.Text = lang_id == 1 ? "Wybierz" : "Select";
 					break;
 			}
-			foreach (Control crtl in ctrl.Controls)
+			foreach (Control child in ctrl.Controls)
 			{
-				TranslateCtrlSel(crtl);
+				TranslateCtrlSel(child);
 			}
 		}
 		
@@ -232,9 +232,9 @@ namespace Mirovia
 					ctrl.Text = lang_id == 1 ? "Wsparcie dla kaskadowania" : "Cascading support";
 					break;
 			}
-			foreach (Control crtl in ctrl.Controls)
+			foreach (Control child in ctrl.Controls)
 			{
-				TranslateCtrlAdv(crtl);
+				TranslateCtrlAdv(child);
 			}
 		}
 		
