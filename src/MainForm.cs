@@ -39,7 +39,7 @@ namespace Mirovia
 				wersja2 = data[1];
 				dzien = data[2];
 				miesiac = data[3];
-				rok = (data[4] + ((data[5] + (data[6] + data[7] * ((uint)256)) * ((uint)256))) * ((uint)256));
+				rok = data[4] + (data[5] + (data[6] + data[7] * 256u) * 256u) * 256u;
 				urzadzenie = data[8];
 				opcje = data[9];
 				obrazek = data[10];
@@ -188,15 +188,15 @@ namespace Mirovia
 				if (fs.Length < 70)
 					return PIError.Length;
 				fs.Position = 0;
-				if ((byte)'A' != fs.ReadByte())
+				if ('A' != fs.ReadByte())
 					return PIError.Signature;
-				if ((byte)'L' != fs.ReadByte())
+				if ('L' != fs.ReadByte())
 					return PIError.Signature;
-				if ((byte)'F' != fs.ReadByte())
+				if ('F' != fs.ReadByte())
 					return PIError.Signature;
-				if ((byte)'A' != fs.ReadByte())
+				if ('A' != fs.ReadByte())
 					return PIError.Signature;
-				if ((byte)1 != fs.ReadByte())
+				if (1 != fs.ReadByte())
 					return PIError.Version;
 				int blk;
 				blk = fs.ReadByte();
