@@ -839,7 +839,6 @@ namespace Mirovia
 				return ProgrammingError.Serial;
 			}
 			byte[] b;
-			b = new byte[64];
 			TProgramInfo nowy;
 			nowy = null;
 			working = true;
@@ -996,8 +995,7 @@ namespace Mirovia
 		private void BtnAdvancedClick(object sender, EventArgs e)
 		{
 			frmAdvanced frm = new frmAdvanced(PlikDevice.opcje, eeprom);
-			DialogResult result = frm.ShowDialog(this);
-			if (result == DialogResult.OK)
+			if (frm.ShowDialog(this) == DialogResult.OK)
 			{
 				eeprom = frm.eeprom;
 			}
