@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Mirovia.Tests
 {
-	public class JobTests
+	public class MainFormTests
 	{
 		const string Port = "/dev/ttyUSB0";
 		static readonly byte[] Device = Ui.Aaf(1, 1, 2, 2024, 3, 5, opcje: 0x06, blocks: 3);
@@ -36,7 +36,7 @@ namespace Mirovia.Tests
 		}
 
 		[Fact]
-		public void Job1_StartReadsLocalFilesAndWarnsOfBadOnes()
+		public void StartReadsLocalFilesAndWarnsOfBadOnes()
 		{
 			MainForm f = Ui.Start();
 			int build = Ui.Get<Version>(f, "ver").Build;
@@ -74,7 +74,7 @@ namespace Mirovia.Tests
 		}
 
 		[Fact]
-		public void Job2_LanguageButtonsSwitchCaptionsAndHints()
+		public void LanguageButtonsSwitchCaptionsAndHints()
 		{
 			MainForm f = Ui.Start();
 			Ui.Click(f, "BtnPlClick");
@@ -86,7 +86,7 @@ namespace Mirovia.Tests
 		}
 
 		[Fact]
-		public void Job3_GetNewVersionsListsTheServersFirmware()
+		public void GetNewVersionsListsTheServersFirmware()
 		{
 			string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 			Directory.CreateDirectory(dir);
@@ -108,7 +108,7 @@ namespace Mirovia.Tests
 		}
 
 		[Fact]
-		public void Job4_ConnectScreenNeedsFirmwareAndPicksTheUsbPort()
+		public void ConnectScreenNeedsFirmwareAndPicksTheUsbPort()
 		{
 			// first start: no port remembered yet
 			Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\miroVia", false);
@@ -129,7 +129,7 @@ namespace Mirovia.Tests
 		}
 
 		[Fact]
-		public void Job5_DetectionReadsTheDevice()
+		public void DetectionReadsTheDevice()
 		{
 			using (Stub d = Stub.Device(Device, 0x12))
 			{
@@ -143,7 +143,7 @@ namespace Mirovia.Tests
 		}
 
 		[Fact]
-		public void Job5_DetectionErrorsAndStop()
+		public void DetectionErrorsAndStop()
 		{
 			MainForm f = Ui.Start();
 			Ui.AddFile(f, Device, true, "x.aaf");
@@ -171,7 +171,7 @@ namespace Mirovia.Tests
 		}
 
 		[Fact]
-		public void Job6_DeviceScreenListsItsFirmwareBestFirst()
+		public void DeviceScreenListsItsFirmwareBestFirst()
 		{
 			MainForm f = Ui.Start();
 			byte[] oldLocal = Ui.Aaf(1, 1, 0, 2023, 1, 1);
@@ -207,7 +207,7 @@ namespace Mirovia.Tests
 		}
 
 		[Fact]
-		public void Job7_AdvancedOptionsChangeTheSettingsByteOnApplyOnly()
+		public void AdvancedOptionsChangeTheSettingsByteOnApplyOnly()
 		{
 			MainForm f = Ui.Start();
 			Ui.Set(f, "PlikDevice", Ui.Info(Ui.Aaf(4, 2, 0, 2025, 1, 1, opcje: 0x19)));
@@ -243,7 +243,7 @@ namespace Mirovia.Tests
 		}
 
 		[Fact]
-		public void Job8_ProgramALocalFirmware()
+		public void ProgramALocalFirmware()
 		{
 			using (Stub d = Stub.Device(Device, 0x12))
 			{
@@ -258,7 +258,7 @@ namespace Mirovia.Tests
 		}
 
 		[Fact]
-		public void Job8_ProgramRefusesChangedFileOrDeviceAndMissingDevice()
+		public void ProgramRefusesChangedFileOrDeviceAndMissingDevice()
 		{
 			string path = Ui.Temp(Device);
 			MainForm.TFileInfo other = new MainForm.TFileInfo(Ui.Info(Newer), true, path, false);
@@ -290,7 +290,7 @@ namespace Mirovia.Tests
 		}
 
 		[Fact]
-		public void Job9_ProgramAFirmwareFromTheServer()
+		public void ProgramAFirmwareFromTheServer()
 		{
 			string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 			Directory.CreateDirectory(dir);
@@ -328,7 +328,7 @@ namespace Mirovia.Tests
 		}
 
 		[Fact]
-		public void Job10_ChangeSettingsOnly()
+		public void ChangeSettingsOnly()
 		{
 			using (Stub d = Stub.Device(Device, 0x12))
 			{
@@ -352,7 +352,7 @@ namespace Mirovia.Tests
 		}
 
 		[Fact]
-		public void Job11_BackAndDetectAgain()
+		public void BackAndDetectAgain()
 		{
 			using (Stub d = Stub.Device(Device))
 			{
@@ -370,7 +370,7 @@ namespace Mirovia.Tests
 		}
 
 		[Fact]
-		public void Job12_CommandLineProgramsWithoutClicks()
+		public void CommandLineProgramsWithoutClicks()
 		{
 			using (Stub d = Stub.Device(Device))
 			{
